@@ -99,7 +99,7 @@ namespace GeneXus.Data.NTier {
    {
       private IGxContext context ;
       private IDataStoreHelper helper ;
-      private ICursor[] cursors ;
+      private Cursor[] cursors ;
       private Object[][] buffers ;
 
       public DataStoreProvider( IGxContext context ,
@@ -109,13 +109,13 @@ namespace GeneXus.Data.NTier {
          this.context = context;
          this.helper = helper;
          this.buffers = buffers;
-         cursors = helper.getCursors( );
+         cursors = Array.ConvertAll( helper.getCursors( ), c => (Cursor)c);
       }
 
       public void execute( int cursor ,
                            Object[] parms )
       {
-         Cursor current = (Cursor)cursors[cursor];
+         Cursor current = cursors[cursor];
          current.command = new GxCommand( context.GetDataStore( "Default").Connection, current.def);
          helper.setParameters( cursor, current.command, parms);
          current.command.ExecuteReader( );
@@ -124,12 +124,12 @@ namespace GeneXus.Data.NTier {
 
       public int getStatus( int cursor )
       {
-         return ((Cursor)cursors[cursor]).status ;
+         return cursors[cursor].status ;
       }
 
       public void readNext( int cursor )
       {
-         Cursor current = (Cursor)cursors[cursor];
+         Cursor current = cursors[cursor];
          current.status = ( current.command.Read( ) ? 0 : 101 );
          if ( current.status == 0 )
          {
@@ -139,7 +139,7 @@ namespace GeneXus.Data.NTier {
 
       public void close( int cursor )
       {
-         ((Cursor)cursors[cursor]).command.Close( );
+         cursors[cursor].command.Close( );
       }
    }
 }
