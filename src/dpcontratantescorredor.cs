@@ -18,9 +18,9 @@ namespace GeneXus.Programs {
       {
          context = new GxContext( );
          DataStoreUtil.LoadDataStores( context);
-         dsSC3 = (GeneXus.Data.IGxDataStore)(context.GetDataStore("SC3"));
-         dsSOF = (GeneXus.Data.IGxDataStore)(context.GetDataStore("SOF"));
-         dsDefault = (GeneXus.Data.IGxDataStore)(context.GetDataStore("Default"));
+         dsSC3 = context.GetDataStore("SC3");
+         dsSOF = context.GetDataStore("SOF");
+         dsDefault = context.GetDataStore("Default");
          IsMain = true;
          context.SetDefaultTheme("WorkWithPlusTheme");
       }
@@ -29,9 +29,9 @@ namespace GeneXus.Programs {
       {
          this.context = context;
          IsMain = false;
-         dsSC3 = (GeneXus.Data.IGxDataStore)(context.GetDataStore("SC3"));
-         dsSOF = (GeneXus.Data.IGxDataStore)(context.GetDataStore("SOF"));
-         dsDefault = (GeneXus.Data.IGxDataStore)(context.GetDataStore("Default"));
+         dsSC3 = context.GetDataStore("SC3");
+         dsSOF = context.GetDataStore("SOF");
+         dsDefault = context.GetDataStore("Default");
       }
 
       public void release( )
