@@ -240,7 +240,6 @@ namespace GeneXus.Programs {
       public GxGenericCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem_RESTInterface> execute( string IdentificadorNombreContratante ,
                                                                                                               string PCCorredorId )
       {
-         GxGenericCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem_RESTInterface> retValue = new GxGenericCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem_RESTInterface>() ;
          try
          {
             if ( ! ProcessHeaders("dpcontratantescorredor") )
@@ -249,13 +248,11 @@ namespace GeneXus.Programs {
             }
             dpcontratantescorredor worker = new dpcontratantescorredor(context);
             worker.IsMain = RunAsMain;
-            long aP1_PCCorredorId = 0 ;
-            aP1_PCCorredorId = (long)(NumberUtil.Val( PCCorredorId, "."));
-            GXBaseCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem> gxk_sdt_sdtcontratantecorredor_collection = new GXBaseCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem> () ;
+            long aP1_PCCorredorId = (long)(NumberUtil.Val( PCCorredorId, "."));
+            GXBaseCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem> gxk_sdt_sdtcontratantecorredor_collection ;
             worker.execute(IdentificadorNombreContratante, aP1_PCCorredorId, out gxk_sdt_sdtcontratantecorredor_collection);
             worker.cleanup( );
-            retValue = new GxGenericCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem_RESTInterface>(gxk_sdt_sdtcontratantecorredor_collection);
-            return retValue  ;
+            return new GxGenericCollection<SdtSDTContratanteCorredor_SDTContratanteCorredorItem_RESTInterface>(gxk_sdt_sdtcontratantecorredor_collection) ;
          }
          catch ( Exception e )
          {

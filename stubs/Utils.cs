@@ -50,10 +50,6 @@ namespace GeneXus.Utils {
 
    public class GXBaseCollection<T> : List<T>
    {
-      public GXBaseCollection( )
-      {
-      }
-
       public GXBaseCollection( IGxContext context ,
                                String type ,
                                String nameSpace )
@@ -70,6 +66,7 @@ namespace GeneXus.Utils {
 
    public class GxGenericCollection<T> : List<T>
    {
+      /* The JSON serializer wants it. */
       public GxGenericCollection( )
       {
       }
